@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChangeSortingLayer : MonoBehaviour
+{
+	// Use this for initialization
+	void Start()
+	{
+		renderer.sortingLayerName = "Menu";
+
+	}
+}

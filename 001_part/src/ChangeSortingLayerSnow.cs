@@ -1,0 +1,11 @@
+using UnityEngine;
+
+public class ChangeSortingLayerSnow : MonoBehaviour
+{
+	// Use this for initialization
+	void Start()
+	{
+		renderer.sortingLayerName = "GUI";
+
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public partial class Link : MonoBehaviour
+{
+	void OnMouseDown () {
+		Application.OpenURL(collegamento);
+	}
+}
