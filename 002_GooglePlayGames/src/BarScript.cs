@@ -11,7 +11,7 @@ public class BarScript : MonoBehaviour
     public GameObject sfondo;
     public AudioClip feedBackClip;
 
-    float maxTug;
+    public float maxTug;
 
     GameObject globalGameObject;
 

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class BirdScript : MonoBehaviour {
+
+	public void DestroyMe(){
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class DisableSystemUI {
+
+	public static void DisableNavUI(){
+		Screen.fullScreen = true;
+	}
+}

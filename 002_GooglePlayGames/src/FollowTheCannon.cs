@@ -1,0 +1,8 @@
+using UnityEngine;
+
+public class FollowTheCannon : MonoBehaviour {
+
+	public void DestroyMe(){
+		Destroy(gameObject);
+	}
+}

@@ -1,0 +1,4 @@
+public partial class Link {
+
+	public string collegamento;
+}
