@@ -14,7 +14,7 @@ public abstract class World : IDisposable
 
     public void Dispose()
     {
-        Assert.Empty(Engine.Errors);
+        Assert.True(Engine.Errors.Count == 0, string.Join("\n", Engine.Errors));
     }
 
     // The GlobalObject, started as the splash scene starts it.
