@@ -70,4 +70,79 @@ public abstract class World : IDisposable
         obj.tag = tag;
         return obj;
     }
+
+    // A pooled falling object, as the spawners and the submarine use them.
+    protected static GameObject Pooled(string tag, bool active = false)
+    {
+        GameObject obj = Tagged(tag, tag);
+        ObjectToSpawnScript pooled = obj.AddComponent<ObjectToSpawnScript>();
+        obj.AddComponent<SpriteRenderer>();
+        obj.AddComponent<Rigidbody2D>();
+        obj.AddComponent<BoxCollider2D>();
+        pooled.particle = pooled.particle2X = Engine.Asset(Obj("particle"));
+        pooled.possibleSprite = new[] { new Sprite() };
+        obj.SetActive(active);
+        return obj;
+    }
+
+    // The submarine with its feedback objects, inactive until the level starts it.
+    protected static SubmarineMove Submarine()
+    {
+        SubmarineMove player = Make<SubmarineMove>("player", false);
+        player.gameObject.AddComponent<BoxCollider2D>();
+        player.children = Make<Animator>("children").gameObject;
+        player.fart = Obj("fart");
+        player.fastFeedback = Objs(2);
+        player.doubleFeedback = Objs(2);
+        player.invFeedback = Objs(2);
+        player.normalSpeed = 0.1f;
+        player.offset = 50;
+        player.lampeggiamentoDuration = 2;
+        player.numberOfLampeggiamenti = 6;
+        return player;
+    }
+
+    // The spawn point with its good and bad object spawners, switched off until the level starts.
+    protected static GameObject SpawnPoint()
+    {
+        GameObject spawnPoint = Obj("spawnPoint");
+        GoodObjectSpawnLogic good = spawnPoint.AddComponent<GoodObjectSpawnLogic>();
+        good.objectsInPool = new[] { Pooled("GoodObject"), Pooled("GoodObject") };
+        good.enabled = false;
+        BadObjectSpawnLogic bad = spawnPoint.AddComponent<BadObjectSpawnLogic>();
+        bad.objectsInPool = new[] { Pooled("BadObject"), Pooled("BadObject") };
+        bad.enabled = false;
+        return spawnPoint;
+    }
+
+    protected static JellyFishSpawnLogic JellyFishSpawn()
+    {
+        JellyFishSpawnLogic spawn = Make<JellyFishSpawnLogic>("jellyFishSpawn", false);
+        GameObject jellyFish = Tagged("JellyFish", "jellyFish");
+        jellyFish.AddComponent<BoxCollider2D>();
+        jellyFish.AddComponent<JellyFishMove>().speed = 0.05f;
+        spawn.jellyFish = Engine.Asset(jellyFish);
+        spawn.arcadeCoeff = 1;
+        return spawn;
+    }
+
+    protected static SharkAttackLogic SharkSpawn()
+    {
+        SharkAttackLogic spawn = Make<SharkAttackLogic>("sharkSpawn", false);
+        spawn.shark = new[] { Make<SharkScript>("shark").gameObject };
+        spawn.shark[0].AddComponent<Animator>();
+        spawn.arcadeCoeff = 1;
+        return spawn;
+    }
+
+    // A good object caught by the submarine, then the frame that counts it.
+    protected static void Catch(SubmarineMove player, GameObject obj, int times = 1)
+    {
+        for (int i = 0; i < times; i++)
+        {
+            obj.SetActive(true);
+            Hit(player, obj);
+            Engine.Frame();
+        }
+    }
 }
