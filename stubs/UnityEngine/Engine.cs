@@ -261,11 +261,10 @@ namespace UnityEngine
 
         private static void Remove(Object obj)
         {
-            GameObject whole = obj as GameObject;
             Component part = obj as Component;
-            if (part != null)
+            if (part is not null)
                 part.gameObject.components.Remove(part);
-            foreach (Component each in whole != null ? whole.components.ToArray() : new[] { part })
+            foreach (Component each in obj is GameObject ? ((GameObject)obj).components.ToArray() : new[] { part })
             {
                 each.destroyed = true;
                 StopRoutines(each);
