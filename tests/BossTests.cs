@@ -222,16 +222,8 @@ public class BossTests : World
         logic.timeGUI = Make<Image>("time").gameObject;
         logic.feedBackTime = Obj("feedBackTime", false);
         logic.raven = Make<Animator>("raven").gameObject;
-        ScoreLogic bar = Make<ScoreLogic>("bar");
-        foreach (string name in new[] { "ball", "ball1", "ball2", "ball3", "star1", "star2", "star3", "scoreScaled" })
-            typeof(ScoreLogic).GetField(name).SetValue(bar, Make<Image>(name).gameObject);
-        bar.scoreScaled.AddComponent<RectTransform>();
-        logic.barScale = bar.gameObject;
-        WinGUILogic win = Make<WinGUILogic>("winGUI", false);
-        foreach (string name in new[] { "star1", "star2", "star3", "cat", "write", "bi" })
-            typeof(WinGUILogic).GetField(name).SetValue(win, Make<Image>(name).gameObject);
-        win.star = new Sprite();
-        logic.winGUI = win.gameObject;
+        logic.barScale = ScoreBar();
+        logic.winGUI = WinGUI().gameObject;
         FinalGUIScript final = Make<FinalGUIScript>("endGUI", false);
         final.firstGUI = Obj("firstGUI");
         final.secondGUI = Obj("secondGUI", false);

@@ -108,21 +108,11 @@ public class MapTests : World
         Engine.Run(2);
         float middle = map.camera.transform.position.y;
 
-        Engine.Touch(TouchPhase.Began, new Vector2(900, 500));
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Moved, new Vector2(900, 470));
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Moved, new Vector2(900, 400));
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Ended, new Vector2(900, 400));
+        Drag(new Vector2(900, 500), new Vector2(900, 470), new Vector2(900, 400));
         Engine.Run(1);
         Assert.Equal(middle + 3.84f, map.camera.transform.position.y, 3);
 
-        Engine.Touch(TouchPhase.Began, new Vector2(900, 400));
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Moved, new Vector2(900, 430));
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Ended, new Vector2(900, 430));
+        Drag(new Vector2(900, 400), new Vector2(900, 430));
         Engine.Run(1);
         Assert.Equal(middle, map.camera.transform.position.y, 3);
         Assert.Equal("", Application.loadedLevelName);
@@ -137,16 +127,13 @@ public class MapTests : World
     {
         GlobalObjectScript global = Player(18, true, true, true);
         Map();
-        Engine.Frame();
+        Engine.Run(2);
         GameObject button = Tagged(tag, name);
         button.AddComponent<BoxCollider>();
         button.transform.position = new Vector3(2, 1, 0);
         Vector3 screen = Camera.main.WorldToScreenPoint(button.transform.position);
 
-        Engine.Touch(TouchPhase.Began, screen);
-        Engine.Frame();
-        Engine.Touch(TouchPhase.Ended, screen + new Vector3(3, 3, 0));
-        Engine.Frame();
+        Drag(screen, screen + new Vector3(3, 3, 0));
 
         Assert.Equal(scene, Application.loadedLevelName);
         Assert.Equal(type, global.GetTypeGame());

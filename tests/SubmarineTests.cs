@@ -190,14 +190,13 @@ public class SubmarineTests : World
         logic.goodObjectSound = new AudioClip();
         logic.gameGUI = Obj("gameGUI", false);
         logic.looseGUI = Obj("looseGUI", false);
-        logic.winGUI = WinGUI();
+        WinGUILogic win = WinGUI();
+        win.write1Star = win.write2Star = win.write3Star = new Sprite();
+        win.write1StarIta = win.write2StarIta = win.write3StarIta = new Sprite();
+        logic.winGUI = win.gameObject;
         logic.timeGUI = Make<Image>("time").gameObject;
         logic.feedBackTime = Obj("feedBackTime", false);
-        ScoreLogic bar = Make<ScoreLogic>("bar");
-        foreach (string name in new[] { "ball", "ball1", "ball2", "ball3", "star1", "star2", "star3", "scoreScaled" })
-            typeof(ScoreLogic).GetField(name).SetValue(bar, Make<Image>(name).gameObject);
-        bar.scoreScaled.AddComponent<RectTransform>();
-        logic.barScale = bar.gameObject;
+        logic.barScale = ScoreBar();
         logic.spawnPoint = SpawnPoint();
         logic.jellyFishSpawn = JellyFishSpawn().gameObject;
         logic.sharkSpawn = SharkSpawn().gameObject;
@@ -206,18 +205,6 @@ public class SubmarineTests : World
         logic.textCountdown = Objs(5);
         logic.sharks = Obj("sharks", false);
         return logic;
-    }
-
-    private static GameObject WinGUI()
-    {
-        WinGUILogic win = Make<WinGUILogic>("winGUI", false);
-        foreach (string name in new[] { "star1", "star2", "star3", "cat", "write", "bi" })
-            typeof(WinGUILogic).GetField(name).SetValue(win, Make<Image>(name).gameObject);
-        win.polaroid = Obj("polaroid", false);
-        win.star = new Sprite();
-        win.write1Star = win.write2Star = win.write3Star = new Sprite();
-        win.write1StarIta = win.write2StarIta = win.write3StarIta = new Sprite();
-        return win.gameObject;
     }
 
     [Fact]

@@ -145,4 +145,37 @@ public abstract class World : IDisposable
             Engine.Frame();
         }
     }
+
+    // A touch that begins at the first point, moves through the others and ends at the last.
+    protected static void Drag(params Vector2[] path)
+    {
+        Engine.Touch(TouchPhase.Began, path[0]);
+        Engine.Frame();
+        for (int i = 1; i < path.Length; i++)
+        {
+            Engine.Touch(TouchPhase.Moved, path[i]);
+            Engine.Frame();
+        }
+        Engine.Touch(TouchPhase.Ended, path[path.Length - 1]);
+        Engine.Frame();
+    }
+
+    protected static GameObject ScoreBar()
+    {
+        ScoreLogic bar = Make<ScoreLogic>("bar");
+        foreach (string name in new[] { "ball", "ball1", "ball2", "ball3", "star1", "star2", "star3", "scoreScaled" })
+            typeof(ScoreLogic).GetField(name).SetValue(bar, Make<UnityEngine.UI.Image>(name).gameObject);
+        bar.scoreScaled.AddComponent<RectTransform>();
+        return bar.gameObject;
+    }
+
+    protected static WinGUILogic WinGUI()
+    {
+        WinGUILogic win = Make<WinGUILogic>("winGUI", false);
+        foreach (string name in new[] { "star1", "star2", "star3", "cat", "write", "bi" })
+            typeof(WinGUILogic).GetField(name).SetValue(win, Make<UnityEngine.UI.Image>(name).gameObject);
+        win.polaroid = Obj("polaroid", false);
+        win.star = new Sprite();
+        return win;
+    }
 }
