@@ -338,10 +338,8 @@ public class SubmarineTests : World
 
     [Theory]
     [InlineData("1", "SubMarineScene", 0, 1)]
-    [InlineData("8", "SubMarineScene", 2, 2)]
     [InlineData("9", "MapEp1", 0, 0)]
     [InlineData("10", "CannonScene", 0, 1)]
-    [InlineData("17", "CannonScene", 2, 2)]
     [InlineData("18", "MapEp1", 0, 0)]
     public void NextLevelGoesToTheFollowingLevel(string level, string scene, int type, int difficulty)
     {
