@@ -132,7 +132,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public float pitch = 1;
-        public readonly List<AudioClip> played = new List<AudioClip>();
+        [System.NonSerialized] public readonly List<AudioClip> played = new List<AudioClip>();
 
         public void PlayOneShot(AudioClip clip)
         {
@@ -153,7 +153,7 @@ namespace UnityEngine
     public class Animator : Behaviour
     {
         public string state = "";
-        public readonly List<string> triggers = new List<string>();
+        [System.NonSerialized] public readonly List<string> triggers = new List<string>();
 
         public void SetTrigger(string name)
         {
@@ -174,8 +174,8 @@ namespace UnityEngine
     public class Animation : Behaviour
     {
         public float length = 1;
-        public readonly List<string> played = new List<string>();
-        private double end = -1;
+        [System.NonSerialized] public readonly List<string> played = new List<string>();
+        [System.NonSerialized] private double end = -1;
 
         public bool isPlaying { get { return Engine.time < end; } }
 
