@@ -33,8 +33,7 @@ namespace GooglePlayGames
 
         public void ReportScore(long score, string board, Action<bool> callback)
         {
-            if (!scores.ContainsKey(board) || scores[board] < score)
-                scores[board] = score;
+            scores[board] = Math.Max(BestScore(board), score);
             callback(true);
         }
 

@@ -27,10 +27,10 @@ namespace UnityEngine
                 map[part] = made;
                 for (Type type = part.GetType(); type != typeof(Component); type = type.BaseType)
                 {
+                    bool engineType = type.Assembly == typeof(Object).Assembly;
                     foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        bool engineField = type.Assembly == typeof(Object).Assembly;
-                        if ((engineField || field.IsPublic) && !field.IsNotSerialized)
+                        if ((engineType || field.IsPublic) && !field.IsNotSerialized)
                             field.SetValue(made, field.GetValue(part));
                     }
                 }
