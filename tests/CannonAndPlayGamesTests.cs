@@ -40,6 +40,12 @@ public class CannonAndPlayGamesTests : World
         Assert.Null(GameObject.Find("target"));
         Assert.False(projectile.gameObject.activeSelf);
         Assert.Equal(0, projectile.transform.position.x);
+
+        // Reused from its pool, it starts from rest and flies toward the new aim.
+        projectile.InstantiateProjectile(new Vector3(1, 1, 0), new Vector3(-3, 4, 0), Quaternion.Euler(0, 0, 0));
+        Engine.Run(0.5f);
+        Assert.Equal(1 - 0.6f * 6, projectile.transform.position.x, 2);
+        Assert.Equal(1 + 0.8f * 6, projectile.transform.position.y, 2);
     }
 
     [Fact]

@@ -959,7 +959,7 @@ public class GlobalObjectScript : MonoBehaviour {
 		}
 
 		public bool isGalleryItemUnlock(){
-				if(PlayerPrefs.GetInt(playerProgressString) == int.Parse(currentLevel)){
+				if(PlayerPrefs.GetInt(playerProgressString) == GetCurrentLevel()){
 						return true;
 				}
 				else{

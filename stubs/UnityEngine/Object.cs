@@ -144,6 +144,8 @@ namespace UnityEngine
                     part.enablePending = true;
                 else
                     Engine.StopRoutines(part);
+                if (!value && part is Rigidbody2D body)
+                    body.velocity = new Vector2(0, 0);
             }
         }
 
