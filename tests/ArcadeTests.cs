@@ -119,6 +119,7 @@ public class ArcadeTests : World
         Assert.Equal("50", Shown(logic.textScoreBest));
         Assert.Equal("20", Shown(logic.textScore));
         Assert.Equal(50, PlayerPrefs.GetInt("scoreSubmarineInsane"));
+        Assert.Single(player.children.GetComponent<Animator>().triggers, "Die");
         Assert.Equal(0, PlayGamesPlatform.Instance.BestScore("LEADERBOARD_SUBMARINE_INSANE_ID"));
     }
 

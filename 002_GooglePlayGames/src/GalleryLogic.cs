@@ -38,7 +38,7 @@ public class GalleryLogic : MonoBehaviour
 
         if(!touched)
         {
-            if(Input.GetTouch(0).phase == TouchPhase.Ended)
+            if(Input.touchCount == 0 || Input.GetTouch(0).phase == TouchPhase.Ended)
             {
                 touched = true;
             }

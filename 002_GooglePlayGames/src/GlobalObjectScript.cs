@@ -1002,56 +1002,56 @@ public class GlobalObjectScript : MonoBehaviour {
                     case 0:
                         Social.ReportProgress("ACHIEVEMENT_ID_0", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 1:
                         Social.ReportProgress("ACHIEVEMENT_ID_1", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 2:
                         Social.ReportProgress("ACHIEVEMENT_ID_2", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 3:
                         Social.ReportProgress("ACHIEVEMENT_ID_3", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 4:
                         Social.ReportProgress("ACHIEVEMENT_ID_4", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 5:
                         Social.ReportProgress("ACHIEVEMENT_ID_5", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 6:
                         Social.ReportProgress("ACHIEVEMENT_ID_6", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;
                     case 7:
                         Social.ReportProgress("ACHIEVEMENT_ID_7", 100.0f, (bool success) =>
                         {
-                            PlayerPrefs.SetInt(playerAchievString, playerAchiev++);
+                            PlayerPrefs.SetInt(playerAchievString, ++playerAchiev);
                             
                         });
                         break;

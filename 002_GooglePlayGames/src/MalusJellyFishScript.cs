@@ -1,6 +1,6 @@
 /*
- * Start stores the current rotation and a second quaternion made by adding 180 to the raw y
- * component. Update then picks one of the two each frame from the player's rotation y component.
+ * Start stores the current rotation and a second one turned 180 degrees around y. Update then
+ * picks one of the two each frame from the player's y angle.
  */
 using UnityEngine;
 
@@ -15,14 +15,13 @@ public class MalusJellyFishScript : MonoBehaviour
     void Start()
     {
         rotation = transform.rotation;
-        // The y component is changed directly as a number, and x, z and w are copied unchanged.
-        rotationOf180 = new Quaternion(transform.rotation.x, transform.rotation.y + 180, transform.rotation.z, transform.rotation.w);
+        rotationOf180 = Quaternion.Euler(transform.eulerAngles.x, transform.eulerAngles.y + 180, transform.eulerAngles.z);
     }
 
     // Update is called once per frame
     void Update()
     {
-        if (player.transform.rotation.y == 180)
+        if (player.transform.eulerAngles.y == 180)
         {
             transform.rotation = rotationOf180;
         }

@@ -45,7 +45,7 @@ public class PolaroidsScript : MonoBehaviour
             polaroids[i].GetComponent<PolaroidScript>().SetPolaroidUnlocked();
         }
 
-        countTouch = numberPolaroid;
+        countTouch = Mathf.Max(numberPolaroid, 0);
         // Each index sits 9 units left of the start, so index 2 targets start x minus 18; setting
         // position directly skips the slide.
         targetPosition.x = startPosition.x - countTouch*9;

@@ -71,7 +71,7 @@ public class ScoreLogic : MonoBehaviour
             star1.GetComponent<Image>().sprite = starWhite;
         }
 
-        if (score > (maxScore / 3))
+        if (score >= (maxScore / 3))
         {
             ball.GetComponent<Image>().sprite = ballGreen;
             scoreScaled.GetComponent<Image>().sprite = scoreGreen;
@@ -81,7 +81,7 @@ public class ScoreLogic : MonoBehaviour
             star2.GetComponent<Image>().sprite = starWhite;
         }
 
-        if (score > (maxScore / 3) * 2)
+        if (score >= (maxScore / 3) * 2)
         {
             ball2.SetActive(true);
             star2.GetComponent<Image>().sprite = starGreen;

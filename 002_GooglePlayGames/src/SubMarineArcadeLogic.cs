@@ -336,11 +336,11 @@ public class SubMarineArcadeLogic: MonoBehaviour {
 
 	//FINE DEL GIOCO E MOSTRAGGIO DEL PUNTEGGIO
 	private IEnumerator EndGame(){
+		overGame = true;
 		player.GetComponent<SubmarineMove>().DeactivateCollider();
 
 		yield return new WaitForSeconds(2.0f);
 		int actualBestScore = globalObject.GetComponent<GlobalObjectScript> ().GetScoreArcade ();
-		overGame = true;
 		sharks.SetActive (false);
 		downTrigger.SetActive (false);
 		gameGUI.SetActive (false);

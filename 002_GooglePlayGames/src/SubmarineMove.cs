@@ -363,7 +363,11 @@ public class SubmarineMove : MonoBehaviour
             feed.SetActive(true);
         }
         isFast = true;
-        speed = normalSpeed * 2;
+        // While frozen the speed stays zero, and RestoreSpeed applies the bonus.
+        if (speed != 0)
+        {
+            speed = normalSpeed * 2;
+        }
     }
 
     IEnumerator DoubleFeedback()
@@ -414,7 +418,10 @@ public class SubmarineMove : MonoBehaviour
             feed.SetActive(false);
         }
         isFast = false;
-        speed = normalSpeed;
+        if (speed != 0)
+        {
+            speed = normalSpeed;
+        }
     }
 
     /// <summary>

@@ -1,6 +1,6 @@
 /*
- * Each frame, sets this object's euler angles to (0, 180, 0) when the player's rotation y
- * component equals 180, and to zero otherwise.
+ * Each frame, sets this object's euler angles to (0, 180, 0) when the player's y angle equals
+ * 180, and to zero otherwise.
  */
 using UnityEngine;
 
@@ -22,7 +22,7 @@ public class TextRotationArcade : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (player.transform.rotation.y == 180)
+        if (player.transform.eulerAngles.y == 180)
         {
             transform.eulerAngles = rotationOf180;
         }

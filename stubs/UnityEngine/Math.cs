@@ -125,6 +125,7 @@ namespace UnityEngine
     public static class Mathf
     {
         public static float Sin(float f) { return (float)Math.Sin(f); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
 
         public static float Lerp(float a, float b, float t)
         {
