@@ -28,7 +28,7 @@ public class MapEp1Script : MonoBehaviour {
 
 		globalObjectScript =GameObject.Find("GlobalObject").GetComponent<GlobalObjectScript>();
 
-		if(globalObjectScript.GetComponent<GlobalObjectScript>().GetFirstVideo() == 0){
+		if(globalObjectScript.GetFirstVideo() == 0){
 			firstPolaroid.SetActive(true);
 			scrollSystem.SetActive(false);
 		}

@@ -33,7 +33,7 @@ public class ScoreLogic : MonoBehaviour
     private void OnEnable()
     {
         // The full score of 99 maps to an x scale of 0.87. For example, a score of 33 gives 0.29.
-        scaleUnit = (float)0.87 / maxScore;
+        scaleUnit = 0.87f / maxScore;
     }
 
     // Update is called once per frame

@@ -37,13 +37,13 @@ public class SpawnOnShip : MonoBehaviour
 
     IEnumerator ReloadStart()
     {
-        yield return new WaitForSeconds((float)0.5);
+        yield return new WaitForSeconds(0.5f);
         canShoot = true;
     }
 
     IEnumerator Reload()
     {
-        yield return new WaitForSeconds((float)0.7);
+        yield return new WaitForSeconds(0.7f);
         canShoot = true;
     }
 }

@@ -21,7 +21,7 @@ public class SpawnPointScript : MonoBehaviour {
 		}
 		clone = Instantiate(prefabs[Random.Range(0,prefabs.Length)],transform.position,transform.rotation) as GameObject;
 		if(clone.tag == "JellyFish"){
-			clone.transform.position = new Vector3(clone.transform.position.x,clone.transform.position.y + offset,clone.transform.position.z);;
+			clone.transform.position = new Vector3(clone.transform.position.x,clone.transform.position.y + offset,clone.transform.position.z);
 		}
 		
 	}

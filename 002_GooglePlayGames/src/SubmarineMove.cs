@@ -76,7 +76,7 @@ public class SubmarineMove : MonoBehaviour
     /// Collider size used while invincible. normalSize holds the size from Start and is restored
     /// afterwards.
     /// </summary>
-    private Vector2 invSize = new Vector2((float)3.5, 3);
+    private Vector2 invSize = new Vector2(3.5f, 3);
 
 	//PATCH ARCADE RUNNER
 	string arcadeString = string.Empty;
@@ -304,7 +304,7 @@ public class SubmarineMove : MonoBehaviour
 
     public IEnumerator RestoreSpeed()
     {
-		yield return new WaitForSeconds((float)3);
+		yield return new WaitForSeconds(3);
 		// isFast is read after the wait, so a speed bonus that starts or ends during the freeze
 		// sets the speed that is restored.
 		if (isFast)
@@ -357,7 +357,7 @@ public class SubmarineMove : MonoBehaviour
     IEnumerator FastFeedback()
     {
         // Each bonus takes effect half a second after activation.
-        yield return new WaitForSeconds((float)0.5);
+        yield return new WaitForSeconds(0.5f);
         foreach (GameObject feed in fastFeedback)
         {
             feed.SetActive(true);
@@ -372,7 +372,7 @@ public class SubmarineMove : MonoBehaviour
 
     IEnumerator DoubleFeedback()
     {
-        yield return new WaitForSeconds((float)0.5);
+        yield return new WaitForSeconds(0.5f);
         doublePoint = true;
         foreach (GameObject feed in doubleFeedback)
         {
@@ -382,7 +382,7 @@ public class SubmarineMove : MonoBehaviour
 
     IEnumerator InvFeedback()
     {
-        yield return new WaitForSeconds((float)0.5);
+        yield return new WaitForSeconds(0.5f);
         isInvincible = true;
         foreach (GameObject feed in invFeedback)
         {
@@ -411,7 +411,7 @@ public class SubmarineMove : MonoBehaviour
             {
                 fastFeedback[1].SetActive(true);
             }
-            yield return new WaitForSeconds((float)(lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
+            yield return new WaitForSeconds((lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
         }
         foreach (GameObject feed in fastFeedback)
         {
@@ -446,7 +446,7 @@ public class SubmarineMove : MonoBehaviour
                     feed.SetActive(true);
                 }
             }
-            yield return new WaitForSeconds((float)(lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
+            yield return new WaitForSeconds((lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
         }
         foreach (GameObject feed in doubleFeedback)
         {
@@ -474,7 +474,7 @@ public class SubmarineMove : MonoBehaviour
                     feed.SetActive(true);
                 }
             }
-            yield return new WaitForSeconds((float)(lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
+            yield return new WaitForSeconds((lampeggiamentoDuration + 1) / numberOfLampeggiamenti);
         }
         foreach (GameObject feed in invFeedback)
         {
