@@ -15,11 +15,11 @@ public class ScrollSystem : MonoBehaviour {
 	
 	
 	private bool canMoveUp, canMoveDown;
-	private Vector3 startPosition3;
+	private Vector3 cameraStartPosition;
 	private Vector3 targetPosition;
 	private float speed = 15.0f;
 	private float distance = 10.0f;
-	private int numberPolaroid = 5;
+	private int maxCountTouch = 5;
 	private int countTouch;
 
 	
@@ -28,8 +28,8 @@ public class ScrollSystem : MonoBehaviour {
 	// Use this for initialization
 	void Awake () {
 		globalObject = GameObject.Find("GlobalObject");
-		startPosition3 = camera.GetComponent<Transform>().position;
-		targetPosition = startPosition3;
+		cameraStartPosition = camera.GetComponent<Transform>().position;
+		targetPosition = cameraStartPosition;
 		
 	}
 
@@ -112,16 +112,16 @@ public class ScrollSystem : MonoBehaviour {
 	
 	void GoUp(){
 		
-		if(countTouch+1 <=numberPolaroid){
+		if(countTouch+1 <=maxCountTouch){
 			countTouch++;
-			targetPosition.y = startPosition3.y + (countTouch*3.84f);
+			targetPosition.y = cameraStartPosition.y + (countTouch*3.84f);
 		}
 		
 	}
 	void GoDown(){
 		if(countTouch-1 >= 0){
 			countTouch--;
-			targetPosition.y = startPosition3.y + (countTouch*3.84f);
+			targetPosition.y = cameraStartPosition.y + (countTouch*3.84f);
 		}
 		
 	}
@@ -153,7 +153,7 @@ public class ScrollSystem : MonoBehaviour {
 	
 	public void SetCountTouch(int countTouch){
 		this.countTouch = countTouch;
-		targetPosition.y = startPosition3.y + (countTouch*3.84f);
+		targetPosition.y = cameraStartPosition.y + (countTouch*3.84f);
 	}
 	
 }
