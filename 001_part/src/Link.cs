@@ -1,7 +1,9 @@
 using UnityEngine;
 
-public partial class Link : MonoBehaviour
+public class Link : MonoBehaviour
 {
+	public string collegamento;
+
 	void OnMouseDown () {
 		Application.OpenURL(collegamento);
 	}

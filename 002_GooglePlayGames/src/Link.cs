@@ -1,4 +1,0 @@
-public partial class Link {
-
-	public string collegamento;
-}
